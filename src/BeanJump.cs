@@ -28,9 +28,7 @@ public class BeanJump : MonoBehaviour
 
     void FixedUpdate()
     {
-        // The forceOn push only fires when mode is Force; with the default Impulse it stays
-        // pending.
-        if(forceOn && mode==ForceMode.Force) {
+        if(forceOn) {
           body.AddForce(Vector3.up * jumpForce, mode);
           forceOn = false;
         }

@@ -137,7 +137,7 @@ public class PlayerController : MonoBehaviour
     private void FixedUpdate()
     {
         // Forward and backward direction = forward * horizontal * Speed
-        float currentMaxSpeed = isBoosted ? forwardMaxSpeed : defaultForwardMaxSpeed; // Change to lower speed
+        float currentMaxSpeed = isBoosted || isSpeedModified ? forwardMaxSpeed : defaultForwardMaxSpeed; // Change to lower speed
         rbody.MovePosition(rbody.position + transform.forward * inputForward * Time.deltaTime * currentMaxSpeed);        
         
         // Turning direction
@@ -211,7 +211,7 @@ public class PlayerController : MonoBehaviour
 
         if (collision.gameObject.CompareTag("AIDog"))
         {
-            if(timeController != null && timeController.countDown <= 0)
+            if(timeController != null && timeController.TimeLeft <= 0)
             {
                 return;
             }
@@ -224,7 +224,7 @@ public class PlayerController : MonoBehaviour
                 ShowTimeLostMessage();
 
                 // Check again time if countdown is 0
-                if (timeController.countDown <= 0)
+                if (timeController.TimeLeft <= 0)
                 {
                     HandlePlayerFalling();
                 }

@@ -28,6 +28,7 @@ public class TimeController : MonoBehaviour
     /// Seconds remaining; countDown is only its starting value.
     /// </summary>
     private float time;
+    public float TimeLeft => time;
     private CanvasGroup menuCanvasGroup;
 
     // Start is called before the first frame update
