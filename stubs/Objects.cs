@@ -63,6 +63,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
+            Engine.coroutines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
             Engine.Awaken(this);
         }
 

@@ -20,9 +20,7 @@ public class GuardAndPropTests
         Assert.Equal(EnemyMovement.AIState.Attack, guard.currentState);
         Assert.True(Get<Animator>("Guard").GetBool("Attack"));
 
-        float before = TimeLeft;
-        Then("touch AttackBox Cat");
-        Assert.InRange(before - TimeLeft, 20, 20.1f);
+        Assert.InRange(TimeGained("touch AttackBox Cat"), -20.1f, -20);
 
         Then("place Cat 0 0 -30");
         Assert.Equal(EnemyMovement.AIState.Searching, guard.currentState);

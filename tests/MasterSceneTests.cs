@@ -87,9 +87,7 @@ public class MasterSceneTests
     public void TimeRewardAddsFifteenSecondsAndRemovesItselfAndItsIcon()
     {
         Run("MasterScene");
-        float before = TimeLeft;
-        Then("touch Cat TimeReward");
-        Assert.InRange(TimeLeft - before, 14.9f, 15f);
+        Assert.InRange(TimeGained("touch Cat TimeReward"), 14.9f, 15f);
         Assert.DoesNotContain(Engine.objects, g => g.name == "TimeReward" || g.name == "ClockIcon");
     }
 
@@ -111,9 +109,7 @@ public class MasterSceneTests
     public void DogTakesTwentySecondsAndWallAndFallEndTheRun()
     {
         Run("MasterScene");
-        float before = TimeLeft;
-        Then("touch Cat AIDog");
-        Assert.InRange(before - TimeLeft, 20, 20.1f);
+        Assert.InRange(TimeGained("touch Cat AIDog"), -20.1f, -20);
         Assert.Equal("You lost 20 seconds!", Text("TimeLostText"));
         Then("wait 1.9");
         Assert.True(Obj("TimeLostText").activeSelf);

@@ -34,5 +34,12 @@ static class Play
     public static T Get<T>(string name) => Obj(name).GetComponent<T>();
     public static string Text(string name) => Get<TMP_Text>(name).text;
     public static float TimeLeft => Get<TimeController>("TimeController").TimeLeft;
+    public static float TimeGained(params string[] commands)
+    {
+        float before = TimeLeft;
+        Then(commands);
+        return TimeLeft - before;
+    }
+
     public static float MenuAlpha => Get<CanvasGroup>("InGameMenu").alpha;
 }
