@@ -121,7 +121,6 @@ namespace UnityEngine
         internal bool awoken;
 
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public override string name { get => gameObject?.name; set => gameObject.name = value; }
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() => gameObject.GetComponent<T>();

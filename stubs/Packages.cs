@@ -84,8 +84,8 @@ namespace UnityEngine.AI
         {
             var to = destination - transform.position;
             velocity = isStopped || !hasPath ? Vector3.zero : to.normalized * speed;
-            float step = speed * Time.deltaTime;
-            transform.position += velocity.magnitude == 0 ? Vector3.zero : to.magnitude <= step ? to : velocity.normalized * step;
+            var step = velocity * Time.deltaTime;
+            transform.position += to.magnitude <= step.magnitude ? to : step;
         }
     }
 }
