@@ -109,7 +109,7 @@ public class EnemyMovement : MonoBehaviour
                 break;
 
             case AIState.Searching:
-                StartCoroutine(SearchForPlayer());
+                // SearchForPlayer, started once by TransitionToState, runs this state.
                 break;
 
             case AIState.Attack:

@@ -47,6 +47,9 @@ public class PlayerController : MonoBehaviour
 
     private bool isJumping;
 
+    private Coroutine hideTimeLostRoutine;
+    private Coroutine speedModifierRoutine;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -80,7 +83,7 @@ public class PlayerController : MonoBehaviour
         if(catAudios.Length != 0)
         {
             catJumpAS = catAudios[0];
-            catFootStepsAS = catAudios[1];
+            if(catAudios.Length > 1) catFootStepsAS = catAudios[1];
         }
 
         // Player jump
@@ -236,10 +239,10 @@ public class PlayerController : MonoBehaviour
     {
         if (timeLostMessage != null)
         {
-            StopCoroutine(HideTimeLostText()); // Stop the coroutine just in case
+            if (hideTimeLostRoutine != null) StopCoroutine(hideTimeLostRoutine); // Stop the coroutine just in case
             timeLostMessage.gameObject.SetActive(true);
             timeLostMessage.text = "You lost 20 seconds!";
-            StartCoroutine(HideTimeLostText());
+            hideTimeLostRoutine = StartCoroutine(HideTimeLostText());
         }
     }
 
@@ -252,7 +255,8 @@ public class PlayerController : MonoBehaviour
 
     public void ModifySpeed(float duration)
     {
-        StartCoroutine(SpeedModifier(duration)); // Call coroutine before the time ended 
+        if (speedModifierRoutine != null) StopCoroutine(speedModifierRoutine);
+        speedModifierRoutine = StartCoroutine(SpeedModifier(duration)); // Call coroutine before the time ended 
     }
     
     IEnumerator SpeedModifier(float duration)

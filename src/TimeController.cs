@@ -30,6 +30,7 @@ public class TimeController : MonoBehaviour
     private float time;
     public float TimeLeft => time;
     private CanvasGroup menuCanvasGroup;
+    private Coroutine warningRoutine;
 
     // Start is called before the first frame update
     void Start()
@@ -140,7 +141,7 @@ public class TimeController : MonoBehaviour
             {
                 countText.text = "Time left: " + Mathf.Max(time, 0).ToString("0") + "\nHurry up!";
 
-                StartCoroutine(WarningEffect());
+                if (warningRoutine == null) warningRoutine = StartCoroutine(WarningEffect());
             }
         }
     }
@@ -175,6 +176,7 @@ public class TimeController : MonoBehaviour
             countText.rectTransform.localScale = originalScale * scale;
             yield return null;
         }
+        warningRoutine = null;
     }
 
 

@@ -138,6 +138,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(IEnumerator routine) => Engine.coroutines.RemoveAll(r => r.routine == routine);
+        public void StopCoroutine(Coroutine routine) => Engine.coroutines.RemoveAll(r => r.handle == routine);
     }
 
     public class ScriptableObject : Object

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -21,8 +22,9 @@ public class GuardAndPropTests
 
         Assert.InRange(TimeGained("touch AttackBox Cat"), -20.1f, -20);
 
-        Then("place Cat 0 0 -30");
+        var output = Then("place Cat 0 0 -30", "wait 1");
         Assert.Equal(EnemyMovement.AIState.Searching, guard.currentState);
+        Assert.Single(Regex.Matches(output, "Searching for player"));
         Then("wait 12");
         Assert.Equal(EnemyMovement.AIState.Patrol, guard.currentState);
     }

@@ -25,6 +25,12 @@ public class MasterSceneTests
         Assert.Equal(30, Get<Rigidbody>("Cat").velocity.y);
         Then("touch Cat Ground", "jump");
         Assert.Equal(60, Get<Rigidbody>("Cat").velocity.y);
+
+        var oneSpeakerCat = new GameObject("OneSpeakerCat");
+        oneSpeakerCat.AddComponent<AudioSource>();
+        oneSpeakerCat.AddComponent<PlayerController>();
+        Assert.DoesNotContain("Error", Then("wait 0.1"));
+        Assert.Equal(3, oneSpeakerCat.GetComponents<AudioSource>().Length);
     }
 
     [Fact]
@@ -35,6 +41,7 @@ public class MasterSceneTests
         Then("wait 36");
         Assert.Equal("Time left: 14\nHurry up!", Text("TimeText"));
         Assert.Equal(Color.red, Get<TMP_Text>("TimeText").color);
+        Assert.InRange(Get<TMP_Text>("TimeText").rectTransform.localScale.x, 1, 1.5f);
         Then("wait 14.1");
         Assert.Equal("You lose!", Text("WinText"));
         Assert.True(Obj("WinText").activeSelf);
