@@ -137,7 +137,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopCoroutine(IEnumerator routine) => Engine.coroutines.RemoveAll(r => r.routine == routine);
         public void StopCoroutine(Coroutine routine) => Engine.coroutines.RemoveAll(r => r.handle == routine);
     }
 
