@@ -17,14 +17,14 @@ public class CrateScript : MonoBehaviour
     // Call crate opening when player reach to the collider object
     private void OnTriggerEnter(Collider c) {
         Rigidbody rigBody = c.attachedRigidbody;
-        PlayerController plyco = null;
+        PlayerController playerController = null;
 
         // Check if both the attachedRB and the PlayerController are not null
         if(rigBody != null){
-            plyco = rigBody.gameObject.GetComponent<PlayerController>();
+            playerController = rigBody.gameObject.GetComponent<PlayerController>();
         }
 
-        if(plyco != null)
+        if(playerController != null)
         {
             Debug.Log("Crate opening");
             AudioSource audioOpen = GetComponent<AudioSource>();
@@ -39,14 +39,14 @@ public class CrateScript : MonoBehaviour
     // Call crate closing when player get away from the crate
     private void OnTriggerExit(Collider c) {
         Rigidbody rigBody = c.attachedRigidbody;
-        PlayerController plyco = null;
+        PlayerController playerController = null;
 
         // Check if both the attachedRB and the PlayerController are not null
         if(rigBody != null){
-            plyco = rigBody.gameObject.GetComponent<PlayerController>();
+            playerController = rigBody.gameObject.GetComponent<PlayerController>();
         }
 
-        if(plyco != null)
+        if(playerController != null)
         {
             Debug.Log("Crate closing");
             AudioSource audioClose = GetComponent<AudioSource>();
