@@ -9,14 +9,13 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public Vector3 velocity;
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
 
-        // No gravity: a force over one fixed step, or an impulse, changes the velocity.
+        // No gravity: a force over one fixed step, or an impulse, changes the velocity of a unit mass.
         public void AddForce(Vector3 force, ForceMode mode) =>
-            velocity += (mode == ForceMode.Impulse ? force : force * 0.02f) / mass;
+            velocity += mode == ForceMode.Impulse ? force : force * 0.02f;
         public void MovePosition(Vector3 position) => this.position = position;
         public void MoveRotation(Quaternion rotation) => this.rotation = rotation;
     }
